@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using NativeNotifications;
 using UnityEngine.UI;
 using GameDataEditor;
+using ZallalinCode;
 
 
 /// <summary>

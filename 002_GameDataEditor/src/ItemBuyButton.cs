@@ -1,5 +1,6 @@
 using UnityEngine;
 using GameDataEditor;
+using ZallalinCode;
 using UnityEngine.UI;
 
 /// <summary>

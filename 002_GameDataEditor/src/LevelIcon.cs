@@ -1,5 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
+using GameDataEditor;
+using ZallalinCode;
 public class LevelIcon : MonoBehaviour {
 
     public Text levelText;

@@ -5,6 +5,7 @@ using SSTools;
 using ZallalinSDKConfig;
 using ZallalinCode;
 using Polyperfect.Common;
+using GameDataEditor;
 
 public class SceneButton : ZallalinComponent
 {

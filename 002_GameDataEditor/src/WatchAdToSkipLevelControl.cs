@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DarkTonic.MasterAudio;
+using ZallalinCode;
 
 /// <summary>
 /// Offers a skip to the next level after a rewarded ad; hides every skip button when no skippable
