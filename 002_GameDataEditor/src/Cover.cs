@@ -67,12 +67,9 @@ public class Cover : MonoBehaviour {
         } 
     }
 
-    /// <summary>
-    /// Closing here does not reset isSettingOpen, so the next OnSetting press may hide again
-    /// instead of showing.
-    /// </summary>
     public void OnCloseSetting()
     {
+        isSettingOpen = false;
         UITween.HideTween("Setting");
     }
 
