@@ -8,7 +8,8 @@ public enum MiniMapPointType
 }
 
 /// <summary>
-/// An object shown on the minimap as an icon; it adds itself in Start and goes with its icon when destroyed.
+/// An object shown on the scene's minimap, where there is one, as an icon; it adds itself in Start and goes with
+/// its icon when destroyed.
 /// </summary>
 public class MiniMapPoint : MonoBehaviour
 {
@@ -22,7 +23,8 @@ public class MiniMapPoint : MonoBehaviour
 
     void Start()
     {
-        MiniMap.single.AddPoint(this);
+        if (MiniMap.single != null)
+            MiniMap.single.AddPoint(this);
     }
 
     void OnDestroy()

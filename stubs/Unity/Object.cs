@@ -88,6 +88,7 @@ namespace UnityEngine
         public Component AddComponent(Type type)
         {
             Component c = (Component)Activator.CreateInstance(type);
+            Prefab.Defaults(c);
             Attach(c);
             if (!isAsset && activeInHierarchy) Engine.Wake(c);
             return c;

@@ -36,6 +36,18 @@ namespace UnityEngine
                         yield return f;
         }
 
+        // As Unity's serializer does, a serialized array, list or string field is never null.
+        internal static void Defaults(Component c)
+        {
+            foreach (FieldInfo f in Serialized(c.GetType()))
+                if (f.GetValue(c) == null && f.DeclaringType.Assembly != typeof(Prefab).Assembly)
+                {
+                    if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+                    else if (f.FieldType == typeof(string)) f.SetValue(c, "");
+                    else if (typeof(IList).IsAssignableFrom(f.FieldType) && f.FieldType.IsGenericType) f.SetValue(c, Activator.CreateInstance(f.FieldType));
+                }
+        }
+
         internal static GameObject Read(string json, string path)
         {
             JsonElement root = JsonDocument.Parse(json).RootElement;
@@ -61,7 +73,7 @@ namespace UnityEngine
                     {
                         Type type = ComponentType(c.GetProperty("type").GetString());
                         Component comp = typeof(Transform).IsAssignableFrom(type) ? g.transform : (Component)Activator.CreateInstance(type);
-                        if (comp != g.transform) g.Attach(comp);
+                        if (comp != g.transform) { Defaults(comp); g.Attach(comp); }
                         foreach (JsonProperty f in c.EnumerateObject())
                         {
                             if (f.Name == "type") continue;
