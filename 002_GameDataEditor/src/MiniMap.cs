@@ -48,9 +48,23 @@ public class MiniMap : MonoBehaviour,IPointerDownHandler
     [ContextMenu("Open")]
     public void OpenBigMap()
     {
+        closePanel.SetActive(true);
+        openButton.SetActive(false);
+        isAngleFollowPlayer = false;
+        drager.enabled = true;
+        isOpen = true;
+        // Grows over 0.5 s of real time to the whole screen, so it also opens with time stopped.
+        rectTransform.DOSizeDelta(new Vector2(Screen.width, Screen.height), 0.5f, false).SetUpdate(true).OnComplete(OpenOver);
+        rectTransform.DOAnchorPos(Vector2.zero, 0.5f, false).SetUpdate(true);
+        followPlayer = false;
+        if (setTimeScale)
+        {
+            TimeManager.scale = 0;
+        }
     }
     void OpenOver()
     {
+        closeButton.gameObject.SetActive(true);
     }
     [ContextMenu("Close")]
     public void CloseBigMap()

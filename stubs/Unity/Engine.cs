@@ -151,8 +151,12 @@ namespace UnityEngine
         static void EndOfFrame()
         {
             foreach (var d in timedDestroys.Where(d => d.Value <= Time.time).ToList()) { timedDestroys.Remove(d); pendingDestroys.Add(d.Key); }
-            foreach (Object o in pendingDestroys.ToList()) DestroyNow(o);
-            pendingDestroys.Clear();
+            while (pendingDestroys.Count > 0)
+            {
+                List<Object> batch = pendingDestroys.ToList();
+                pendingDestroys.Clear();
+                foreach (Object o in batch) DestroyNow(o);
+            }
             if (loading != null)
             {
                 if (loading.progress < 0.9f) loading.progress = Math.Min(0.9f, loading.progress + 0.1f);

@@ -20,10 +20,11 @@ namespace UnityEngine
             try { Engine.Frame(); } finally { Input.down.Clear(); }
         }
 
-        // Empties the scene, clocks, resource cache, recorded Android calls and scene handlers. PlayerPrefs stay in
-        // their file; Reload reads it again, as a restarted game would.
+        // Empties the scene, clocks, resource cache, recorded Android calls and scene handlers, and seeds Random
+        // again. PlayerPrefs stay in their file and are read again, as a restarted game would.
         public static void Reset()
         {
+            Random.InitState(0);
             Engine.Reset();
             Time.Reset();
             Application.Reset();
@@ -32,7 +33,5 @@ namespace UnityEngine
             AndroidJavaObject.calls.Clear();
             PlayerPrefs.Reload();
         }
-
-        public static void ReloadPlayerPrefs() { PlayerPrefs.Reload(); }
     }
 }

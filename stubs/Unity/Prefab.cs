@@ -143,14 +143,14 @@ namespace UnityEngine
             Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             GameObject copy = CopyTree(source, null, map);
             copy.name = source.name + "(Clone)";
-            copy.transform.localPosition = position ?? source.transform.position;
-            copy.transform.localRotation = rotation ?? source.transform.rotation;
             foreach (KeyValuePair<object, object> pair in map.ToList())
                 if (pair.Key is Component c)
                 {
                     foreach (FieldInfo f in Serialized(c.GetType())) f.SetValue(pair.Value, CopyValue(f.GetValue(c), map));
                     if (c is Behaviour b) ((Behaviour)pair.Value)._enabled = b._enabled;
                 }
+            copy.transform.localPosition = position ?? source.transform.position;
+            copy.transform.localRotation = rotation ?? source.transform.rotation;
             foreach (GameObject go in Engine.Tree(copy).ToList())
                 if (go.activeInHierarchy) foreach (Component c in go.components.ToArray()) Engine.Wake(c);
             return (Object)map[original];
