@@ -42,12 +42,12 @@ public class RandomSkin : MonoBehaviour
                 {
                     ReplaceMaterialArray(ref targetMaterials, nowUsedMaterial, randomMaterial);
                 }
-                nowUsedMaterial = randomMaterial;
                 // Writes sharedMaterials, so the change reaches every object that shares these
                 // material assets.
                 targetRendererList[i].sharedMaterials = targetMaterials;
             }
         }
+        nowUsedMaterial = randomMaterial;
     }
     [ContextMenu("GetRendererList")]
     public void GetRendererList()

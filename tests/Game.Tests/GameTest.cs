@@ -38,6 +38,15 @@ public abstract class GameTest
         return Application.loadedLevelName;
     }
 
+    protected static BoxCollider Box(string name, Vector3 position, Vector3 size, string layer = "Ground")
+    {
+        BoxCollider box = Make<BoxCollider>(name);
+        box.transform.position = position;
+        box.size = size;
+        box.gameObject.layer = LayerMask.NameToLayer(layer);
+        return box;
+    }
+
     // A UI part the named tween shows and hides, starting hidden.
     protected static UITween Tweened(string tweenName, bool active = true)
     {

@@ -7,15 +7,6 @@ using Xunit;
 
 public class WorldTests : GameTest
 {
-    static BoxCollider Box(string name, Vector3 position, Vector3 size, string layer = "Ground")
-    {
-        BoxCollider box = Make<BoxCollider>(name);
-        box.transform.position = position;
-        box.size = size;
-        box.gameObject.layer = LayerMask.NameToLayer(layer);
-        return box;
-    }
-
     static DancePeople Passenger(string name)
     {
         GameObject go = new GameObject(name);
