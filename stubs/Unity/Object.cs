@@ -96,7 +96,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
         public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
-        public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
         public T GetComponentInChildren<T>(bool includeInactive = false) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
@@ -136,7 +135,6 @@ namespace UnityEngine
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public T GetComponentInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
@@ -159,7 +157,6 @@ namespace UnityEngine
                 if (was && !now) Engine.Call(this, "OnDisable");
             }
         }
-        public bool isActiveAndEnabled { get { return Engine.IsLive(this); } }
     }
 
     public class Coroutine
@@ -176,8 +173,6 @@ namespace UnityEngine
         {
             Engine.invokes.Add(new Engine.Invocation { target = this, method = methodName, due = Time.time + time, rate = repeatRate });
         }
-        public void CancelInvoke() { Engine.invokes.RemoveAll(i => ReferenceEquals(i.target, this)); }
-        public bool IsInvoking(string methodName) { return Engine.invokes.Any(i => ReferenceEquals(i.target, this) && i.method == methodName); }
 
         // Runs to the first yield at once; then `yield return null` or a number waits one frame, an AsyncOperation
         // until it is done. It stops when its object is destroyed or deactivated.
@@ -187,7 +182,6 @@ namespace UnityEngine
             if (Engine.Step(co)) Engine.coroutines.Add(co);
             return co;
         }
-        public void StopAllCoroutines() { Engine.coroutines.RemoveAll(c => ReferenceEquals(c.owner, this)); }
 
         public static void print(object message) { Debug.Log(message); }
     }

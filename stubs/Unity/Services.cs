@@ -150,7 +150,6 @@ namespace UnityEngine
     {
         public Collider collider;
         public Vector3 point;
-        public float distance;
     }
 
     public static class Physics
@@ -173,7 +172,7 @@ namespace UnityEngine
                     near = Math.Max(near, Math.Min(t1, t2));
                     far = Math.Min(far, Math.Max(t1, t2));
                 }
-                if (near <= far) hits.Add(new RaycastHit { collider = box, point = origin + d * near, distance = near });
+                if (near <= far) hits.Add(new RaycastHit { collider = box, point = origin + d * near });
             }
             return hits.ToArray();
         }
@@ -232,7 +231,6 @@ namespace UnityEngine
                 if (!ownMaterial && sharedMaterial != null) { ownMaterial = true; sharedMaterials[0] = new Material(sharedMaterial); }
                 return sharedMaterial;
             }
-            set { sharedMaterial = value; ownMaterial = true; }
         }
     }
 
