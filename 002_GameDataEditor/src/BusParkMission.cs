@@ -48,7 +48,8 @@ public class BusParkMission : MonoBehaviour
         GameObject people = Instantiate(prefab.gameObject, from.position, from.rotation) as GameObject;
         people.SetActive(true);
         DancePeople walker = people.GetComponent<DancePeople>();
-        walker.WalkToTarget(new Transform[] { to }, getIn);
+        // A delay lets the walker's Start play idle first; spacing it sends passengers one after another.
+        walker.WalkToTarget(new Transform[] { to }, getIn, (walkers.Count + 1) * 0.5f);
         walkers.Add(walker);
     }
 }

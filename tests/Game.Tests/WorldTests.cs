@@ -53,7 +53,11 @@ public class WorldTests : GameTest
         Assert.True(node.parkArea.gameObject.activeSelf);
         node.parkArea.SendMessage("OnTriggerEnter", Make<BoxCollider>("ParkCube"));
         Host.Run(1f);
-        Assert.Equal(3, Object.FindObjectsOfType<DancePeople>().Length);
+        DancePeople[] people = Object.FindObjectsOfType<DancePeople>();
+        Assert.Equal(3, people.Length);
+        DancePeople[] walking = people.Where(p => p.walkToTarget).ToArray();
+        Assert.InRange(walking.Length, 1, 2);
+        Assert.All(walking, p => Assert.Equal("IdleWalk", p.GetComponent<Animator>().state));
         Host.Run(5f);
         DancePeople[] off = Object.FindObjectsOfType<DancePeople>();
         Assert.Equal(2, off.Length);
