@@ -68,8 +68,8 @@ public class LevelIcon : MonoBehaviour {
     public void SuccessUnlockLevel()
     {
         GameDataEditor.GDELevelDataData data;
-        // The key is "level" plus the displayed number, so it must match the GDE entry names.
-        Main.Sington().GetGameDate().TryGetCustom("level" + level, out data);
+        // The entry is the displayed number's in the current mode (bus mode adds 60), as Main.GetNowLevelData maps it.
+        data = Main.Sington().GetNowLevelData(level);
         data.isunlcok = true;
         SetUnLock();
     }

@@ -180,5 +180,16 @@ public class SelectTests : GameTest
         LevelSelectScene().Back();
         Assert.Equal("Loading", NextScene());
         Assert.Equal("Garage", Loading.loadName);
+
+        Host.Run(1f);
+        Main.Sington().GetUserData().busModeFlag = true;
+        Main.Sington().GetUserData().nowScene = "scene4";
+        LevelSelectScene();
+        LevelIcon busFour = Object.FindObjectsOfType<LevelIcon>().Single(i => i.level == 4);
+        busFour.OnClick();
+        Host.Frame();
+        Object.FindObjectOfType<ZallalinCode.WatchAdToUnlockItem>().OnWatchAd();
+        Assert.Equal(1, PlayerPrefs.GetInt("level64_isunlcok"));
+        Assert.False(PlayerPrefs.HasKey("level4_isunlcok"));
     }
 }
