@@ -1,5 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
+using System.Collections.Generic;
 
 /// <summary>
 /// Short shakes on a map button: of its tip, of its watch-ad button, or of the button itself.
@@ -10,6 +11,7 @@ public class UnlockAnimate : MonoBehaviour
     public Transform watchAD;
     public float strength = 1.2f;
     public float time = 0.1f;
+    private Dictionary<Transform, Vector3> restScales = new Dictionary<Transform, Vector3>();
 
     public void tipShake()
     {
@@ -28,7 +30,10 @@ public class UnlockAnimate : MonoBehaviour
 
     void Shake(Transform target)
     {
-        Vector3 scale = target.localScale;
+        // A shake returns to the size the target had before its first shake, so overlapping shakes do not grow it.
+        if (!restScales.ContainsKey(target))
+            restScales[target] = target.localScale;
+        Vector3 scale = restScales[target];
         DOTween.Sequence().Append(target.DOScale(scale * strength, time)).Append(target.DOScale(scale, time));
     }
 }

@@ -42,10 +42,5 @@ namespace ZallalinCode
             else
                 InfoWindowsCtrl.AddInfo(target, noAdsAvailable, string.Empty, true, string.Empty);
         }
-
-        public void OnClose()
-        {
-            Destroy(gameObject);
-        }
     }
 }

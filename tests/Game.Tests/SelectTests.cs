@@ -109,7 +109,8 @@ public class SelectTests : GameTest
         select.Sake();
         Host.Run(0.1f);
         Assert.NotEqual(scale, select.nowButton.transform.localScale);
-        Host.Run(0.2f);
+        select.Sake();
+        Host.Run(0.3f);
         Assert.Equal(scale, select.nowButton.transform.localScale);
         select.OnNext();
         Assert.Equal("Loading", NextScene());

@@ -15,6 +15,7 @@ public class TransitionTests : GameTest
         Host.Frame();
         ChangeScene changer = Object.FindObjectOfType<ChangeScene>();
         Assert.Single(Object.FindObjectsOfType<ChangeScene>());
+        Assert.NotNull(changer.image);
         Host.Run(0.25f);
         Assert.InRange(changer.nowalpha, 0.4f, 0.6f);
         Assert.Equal("Help", NextScene());
