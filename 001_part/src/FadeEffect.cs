@@ -31,15 +31,15 @@ public class FadeEffect : MonoBehaviour {
 		Destroy(gameObject);
 	}
 	/// <summary>
-	/// With no message target the fader stays opaque and is never destroyed, so single stays set.
+	/// Messages the target, if any, then fades out and is destroyed, which clears single.
 	/// </summary>
 	private void FadeOver()
 	{
 		if (mobj != null) 
 		{
 			mobj.SendMessage (mfun);
-			fader.DOFade(0,ftime).SetEase(Ease.Linear).SetUpdate(true).OnComplete(FadeOver2).SetDelay(keeptime);
 		}
+		fader.DOFade(0,ftime).SetEase(Ease.Linear).SetUpdate(true).OnComplete(FadeOver2).SetDelay(keeptime);
 	}
 	public void StartFade()
 	{

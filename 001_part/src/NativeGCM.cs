@@ -30,9 +30,12 @@ public class NativeGCM
 		/// </summary>
 		public void Call (string methodName, string signature, object arg)
 		{
-			// Method lookup happens on every call; the returned object is discarded.
+			// Method lookup happens on every call; the argument array and the returned reference are released.
 			IntPtr methodId = AndroidJNI.GetMethodID (this._plugin.GetRawClass (), methodName, signature);
-			AndroidJNI.CallObjectMethod (this._plugin.GetRawObject (), methodId, AndroidJNIHelper.CreateJNIArgArray (new object[]{arg}));
+			object[] args = new object[]{arg};
+			jvalue[] jniArgs = AndroidJNIHelper.CreateJNIArgArray (args);
+			AndroidJNI.DeleteLocalRef (AndroidJNI.CallObjectMethod (this._plugin.GetRawObject (), methodId, jniArgs));
+			AndroidJNIHelper.DeleteJNIArgArray (args, jniArgs);
 		}
 		
 		public ReturnType Call<ReturnType> (string methodName, params object[] args)

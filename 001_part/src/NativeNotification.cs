@@ -27,7 +27,10 @@ public class NativeNotification
 		public void Call (string methodName, string signature, object arg)
 		{
 			IntPtr methodId = AndroidJNI.GetMethodID (this._plugin.GetRawClass (), methodName, signature);
-			AndroidJNI.CallObjectMethod (this._plugin.GetRawObject (), methodId, AndroidJNIHelper.CreateJNIArgArray (new object[]{arg}));
+			object[] args = new object[]{arg};
+			jvalue[] jniArgs = AndroidJNIHelper.CreateJNIArgArray (args);
+			AndroidJNI.DeleteLocalRef (AndroidJNI.CallObjectMethod (this._plugin.GetRawObject (), methodId, jniArgs));
+			AndroidJNIHelper.DeleteJNIArgArray (args, jniArgs);
 		}
 		public ReturnType Call<ReturnType> (string methodName, params object[] args)
 		{

@@ -34,9 +34,9 @@ public class TimeFreezer : MonoBehaviour {
 	
 	[ContextMenu("CheckUnFreezeTime")]
 	public void CheckUnFreezeTime(){
-		// Unfreeze on disable uses the same keyword test, so a matching object always releases its
-		// own lock.
-		if(alwaysUnFreeze || CheckSceneKeywords()){
+		// Unfreeze on disable uses the same test as freeze, so an object always releases its own
+		// lock.
+		if(alwaysFreeze || alwaysUnFreeze || CheckSceneKeywords()){
 			UnFreezeTime();
 		}
 	}

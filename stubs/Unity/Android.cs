@@ -56,10 +56,12 @@ namespace UnityEngine
             AndroidJavaObject.Record<object>(target.className, (string)AndroidJavaObject.FromHandle(methodID), args.Select(a => a.value).ToArray());
             return IntPtr.Zero;
         }
+        public static void DeleteLocalRef(IntPtr obj) { }
     }
 
     public static class AndroidJNIHelper
     {
         public static jvalue[] CreateJNIArgArray(object[] args) { return args.Select(a => new jvalue { value = a }).ToArray(); }
+        public static void DeleteJNIArgArray(object[] args, jvalue[] jniArgs) { }
     }
 }

@@ -43,10 +43,12 @@ public class TransitionTests : GameTest
 
         FadeEffect.DoFade(0.5f);
         FadeEffect first = FadeEffect.single;
-        Host.Run(2f);
         FadeEffect.DoFade(0.5f);
         Assert.Same(first, FadeEffect.single);
-        Assert.Equal(1f, first.fader.color.a);
+        Host.Run(1.2f);
+        Assert.True(first == null);
+        FadeEffect.DoFade(0.5f);
+        Assert.NotNull(FadeEffect.single);
     }
 
     [Fact]
@@ -129,6 +131,14 @@ public class TransitionTests : GameTest
         Host.Frame();
         Assert.Equal(0f, Time.timeScale);
         always.enabled = false;
+        Host.Frame();
+        Assert.Equal(0.5f, Time.timeScale);
+        TimeFreezer held = Freezer(null, true);
+        held.alwaysUnFreeze = false;
+        held.gameObject.SetActive(true);
+        Host.Frame();
+        Object.Destroy(held.gameObject);
+        Host.Frame();
         Host.Frame();
         Assert.Equal(0.5f, Time.timeScale);
 
