@@ -25,6 +25,7 @@ public class BusMissionNode : MissionNode {
 	public override void MissionComplete ()
 	{
 		detect = false;
+		parkArea.gameObject.SetActive(false);
 		base.MissionComplete ();
 	}
 		

@@ -106,20 +106,24 @@ public class DancePeople : MonoBehaviour
             transform.position = points[skipPointCount].position;
             transform.rotation = points[skipPointCount].rotation;
 
-            for (int i = 0; i < points.Count && i < skipPointCount; i++)
+            for (int i = 0; i < skipPointCount; i++)
             {
                 points.RemoveAt(0);
             }
         }
 
         walkPoints = points.ToArray();
-        // With a delay the walk does not start here; Update counts the delay down and calls this
-        // again.
+        // With a delay the walk does not start here (a walk in progress stops); Update counts the
+        // delay down and calls this again.
         if (targetDelayTime <= 0f)
         {
             walkToTarget = true;
             GetComponent<Animator>().CrossFade("IdleWalk", 0.1f);
             nowPoint = 0;
+        }
+        else
+        {
+            walkToTarget = false;
         }
 
     }
@@ -255,16 +259,16 @@ public class DancePeople : MonoBehaviour
         walktime = 0f;
         float lenthBetweenPoint = 0;
         Vector3 tempVector3 = Vector3.zero;
-        for (int i = 0; i < walkPoints.Length; i++)
+        for (int i = 0; i < points.Length; i++)
         {
             if (i == 0)
             {
-                tempVector3 = this.transform.position - walkPoints[i].position;
+                tempVector3 = this.transform.position - points[i].position;
                 tempVector3.y = 0f;
             }
             else
             {
-                tempVector3 = walkPoints[i].position - walkPoints[i - 1].position;
+                tempVector3 = points[i].position - points[i - 1].position;
             }
 
             lenthBetweenPoint += tempVector3.magnitude;

@@ -26,10 +26,14 @@ public class DoorTrigger : MonoBehaviour
     }
     private void OnTriggerEnter(Collider other)
     {
-        // While the door is open, new entries are ignored, so only the first collider of a visit
-        // is tracked.
+        // While the door is open, new entries are only tracked, so it stays open until every one
+        // has left.
         if (inOpenFlag)
         {
+            if (TriggerCondition(other) && !triggerInList.Contains(other))
+            {
+                triggerInList.Add(other);
+            }
             return;
         }
         if (TriggerCondition(other))

@@ -20,9 +20,9 @@ public class GoUpTriger : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// V fades then gets into the car, C fades then gets out; the fade calls the named method
-		// on this object.
-		if (Input.GetKeyDown(KeyCode.V))
+		// V fades then gets into the car when someone is in the trigger, C fades then gets out;
+		// the fade calls the named method on this object.
+		if (Input.GetKeyDown(KeyCode.V) && havePeople)
 		{
 			FadeEffect.DoFade(1f,this.gameObject,"DoRide",0f);
             MasterAudio.PlaySound("Ride");

@@ -155,7 +155,7 @@ public class MiniMap : MonoBehaviour,IPointerDownHandler
             if(points[i] == miniPoint)
             {
                 // AddPoint never adds a point twice, so at most one entry matches.
-                Destroy(points[i].inMiniMapUI);
+                Destroy(points[i].inMiniMapUI.gameObject);
                 points.RemoveAt(i);
             }
         }
@@ -169,7 +169,7 @@ public class MiniMap : MonoBehaviour,IPointerDownHandler
         go.transform.SetParent(map);
         miniMapKuai.inMiniMapUI.rectTransform.sizeDelta = new Vector2 (miniMapKuai.size,miniMapKuai.size);
         go.transform.localScale = Vector3.one;
-        go.transform.localPosition = new Vector3(miniMapKuai.transform.position.x, miniMapKuai.transform.position.z, 0);
+        go.transform.localPosition = new Vector3(centeroffset.x + miniMapKuai.transform.position.x * scale, centeroffset.y + miniMapKuai.transform.position.z * scale, 0);
         go.transform.localEulerAngles = new Vector3(0, 0, -miniMapKuai.transform.eulerAngles.y);
         // Areas are drawn under the icons. They are not added to points, so they are placed only
         // once.

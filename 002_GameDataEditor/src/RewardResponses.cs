@@ -78,6 +78,7 @@ public class RewardResponses : MonoBehaviour {
 			numberText.text = ((int)(target + timer/time*(to-from))).ToString();
 			yield return 0;
 		}
+		numberText.text = (target + (to - from)).ToString();
 		
 		if(callback!=null)
 		{

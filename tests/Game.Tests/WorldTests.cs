@@ -83,6 +83,15 @@ public class WorldTests : GameTest
         Assert.Equal(new Vector3(6, 1, 6), walker.transform.position);
         Assert.Equal(45f, walker.transform.eulerAngles.y, 3);
         Assert.False(walker.InActionState());
+        Transform[] line = new[] { 0, 2, 4, 6, 8 }.Select(x => Spot("P" + x, new Vector3(x, 0, 0))).ToArray();
+        walker.WalkToTarget(line, false, 0, 4);
+        Assert.Equal(new Vector3(8, 0, 0), walker.transform.position);
+        Assert.Single(walker.walkPoints);
+        Assert.Equal(16f, walker.CaculateWalkTime(line), 3);
+        walker.WalkToTarget(new[] { line[0] }, false, 0.5f);
+        Host.Run(10f);
+        Assert.False(walker.InActionState());
+        Assert.InRange(walker.transform.position.x, -0.3f, 0.3f);
 
         PeopleLoader loader = Make<PeopleLoader>();
         loader.adultList.AddRange(new[] { Passenger("A"), Passenger("B") });
@@ -116,9 +125,9 @@ public class WorldTests : GameTest
         Assert.Equal(new Vector3(0, 0, 2), body.velocity);
         BoxCollider other = Make<BoxCollider>("Other", car.transform);
         door.SendMessage("OnTriggerEnter", other);
-        door.SendMessage("OnTriggerExit", other);
-        Assert.True(open.isShow);
         door.SendMessage("OnTriggerExit", wheel);
+        Assert.True(open.isShow);
+        door.SendMessage("OnTriggerExit", other);
         Assert.False(open.isShow);
 
         door.openDoorName = door.closeDoorName = "";
@@ -227,6 +236,10 @@ public class WorldTests : GameTest
         NotificationCenter.DefaultCenter.AddObserver(listener, "UnRideCar");
         Host.Frame();
         Host.Press(KeyCode.V);
+        Assert.DoesNotContain("Ride", MasterAudio.playing);
+        stairs.SendMessage("OnTriggerEnter", Make<BoxCollider>("Driver"));
+        Assert.True(stairs.havePeople);
+        Host.Press(KeyCode.V);
         Assert.Contains("Ride", MasterAudio.playing);
         Host.Run(0.9f);
         Assert.Empty(listener.notes);
@@ -240,8 +253,6 @@ public class WorldTests : GameTest
         Assert.False(stairs.car.GetComponent<VehicleController>().isCanUse);
         Assert.Equal("UnRideCar", listener.notes[1].name);
 
-        stairs.SendMessage("OnTriggerEnter", Make<BoxCollider>("Driver"));
-        Assert.True(stairs.havePeople);
         stairs.SendMessage("OnTriggerExit", Make<BoxCollider>("Driver"));
         Assert.False(stairs.havePeople);
     }
@@ -293,7 +304,7 @@ public class WorldTests : GameTest
         Host.Frame();
         Assert.InRange(Vector3.Distance(far.inMiniMapUI.transform.position, mini.center.position), 99.9f, 100.01f);
         Assert.Same(field.inMiniMapUI.transform, mini.map.GetChild(0));
-        Assert.Equal(new Vector3(5, 6, 0), field.inMiniMapUI.transform.localPosition);
+        Assert.Equal(new Vector3(10, 12, 0), field.inMiniMapUI.transform.localPosition);
         Image goneIcon = gone.inMiniMapUI;
         Object.Destroy(gone.gameObject);
         Host.Frame();
