@@ -20,13 +20,13 @@ public class FadeEffect : MonoBehaviour {
 	void Update () {
 	
 	}
-	private void Change1()
+	private void FadeChangeSceneOver()
 	{
 		Application.LoadLevel(SceneName);
 		// The fade-out is queued right after the load call and waits keeptime before starting.
-		fader.DOFade(0,ftime).SetEase(Ease.Linear).SetUpdate(true).OnComplete(FadeOver2).SetDelay(keeptime);
+		fader.DOFade(0,ftime).SetEase(Ease.Linear).SetUpdate(true).OnComplete(FadeOutOver).SetDelay(keeptime);
 	}
-	private void FadeOver2()
+	private void FadeOutOver()
 	{
 		Destroy(gameObject);
 	}
@@ -39,7 +39,7 @@ public class FadeEffect : MonoBehaviour {
 		{
 			mobj.SendMessage (mfun);
 		}
-		fader.DOFade(0,ftime).SetEase(Ease.Linear).SetUpdate(true).OnComplete(FadeOver2).SetDelay(keeptime);
+		fader.DOFade(0,ftime).SetEase(Ease.Linear).SetUpdate(true).OnComplete(FadeOutOver).SetDelay(keeptime);
 	}
 	public void StartFade()
 	{
@@ -50,7 +50,7 @@ public class FadeEffect : MonoBehaviour {
 	public void StartFadeChangeScene()
 	{
 		fader.color=new Color(0,0,0,0);
-		fader.DOFade(1,ftime).SetEase(Ease.Linear).SetUpdate(true).OnComplete(Change1);
+		fader.DOFade(1,ftime).SetEase(Ease.Linear).SetUpdate(true).OnComplete(FadeChangeSceneOver);
 	}
 	/// <summary>
 	/// Does nothing while another fade is in progress because single is still set.

@@ -9,8 +9,8 @@ public class Dontde : MonoBehaviour {
 	void Start () {
 		DontDestroyOnLoad(gameObject);
 	}
-	[ContextMenu("fgfgd")]
-	void sas ()
+	[ContextMenu("DestroyTrees")]
+	void DestroyTrees ()
 	{	
 		
 		while(GameObject.Find("Tree")!=null)

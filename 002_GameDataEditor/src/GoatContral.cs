@@ -3,7 +3,7 @@ using UnityEngine;
 public class GoatContral : MonoBehaviour {
 
 	private Animation animate;
-	int z;
+	int laughCount;
 	public bool isshowanimal;
 	// Use this for initialization
 	void Start () {
@@ -18,12 +18,12 @@ public class GoatContral : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// z stops the completion sound being scheduled again on later frames.
-		if (CarParkGameRule.single.iscommplete && z==0)
+		// laughCount stops the completion sound being scheduled again on later frames.
+		if (CarParkGameRule.single.iscommplete && laughCount==0)
 		{
 			// Invoke finds laogh by name, so renaming the method silences it.
 			Invoke("laogh",0.5f);
-                z++;
+                laughCount++;
 		}
 		// Show animals stay still until comeEnd is set.
 		if (!isshowanimal)

@@ -3,7 +3,7 @@ using UnityEngine;
 public class PIGContral : MonoBehaviour {
 
 	private Animation animate;
-	int z;
+	int laughCount;
 	public bool isshowanimal;
 	// Use this for initialization
 	void Start () {
@@ -18,11 +18,11 @@ public class PIGContral : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// z makes the completion sound play once, half a second after completion.
-		if (CarParkGameRule.single.iscommplete && z==0)
+		// laughCount makes the completion sound play once, half a second after completion.
+		if (CarParkGameRule.single.iscommplete && laughCount==0)
 		{
 			Invoke("laogh",0.5f);
-			z++;
+			laughCount++;
 		}
 		// Show animals only start moving once comeEnd is set.
 		if (!isshowanimal)

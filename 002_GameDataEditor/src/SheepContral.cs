@@ -3,7 +3,7 @@ using UnityEngine;
 public class SheepContral : MonoBehaviour {
 
 	private Animation animate;
-	int z;
+	int laughCount;
 	public bool isshowanimal;
 	// Use this for initialization
 	void Start () {
@@ -13,11 +13,11 @@ public class SheepContral : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// z limits the delayed completion sound to a single play.
-		if (CarParkGameRule.single.iscommplete && z==0)
+		// laughCount limits the delayed completion sound to a single play.
+		if (CarParkGameRule.single.iscommplete && laughCount==0)
 		{
 			Invoke("laogh",0.5f);
-			z++;
+			laughCount++;
 		}
 		// With isshowanimal set, idling waits for comeEnd.
 		if (!isshowanimal)
