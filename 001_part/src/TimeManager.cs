@@ -126,7 +126,7 @@ public class TimeManager : MonoBehaviour {
 			return instance;
 
 		lock (instanceLock) {
-			TimeManager[] list = FindObjectsOfType<TimeManager>() as TimeManager[];
+			TimeManager[] list = FindObjectsOfType<TimeManager>();
 			if (list.Length > 0) {
 				instance = list[0];
 				for (int i=1; i<list.Length; i++)

@@ -23,10 +23,8 @@ public class BarrierCarLoader : MonoBehaviour {
 	
 	public GameObject GetRandomBarrierCarPrefab(bool getCarAreaPrefab)
 	{
-		GameObject carPrefab =null;
 		// Count*100 then modulo gives each prefab equal odds; an empty list divides by zero.
 		int n = Random.Range(0,barrierCarPrefabs.Count*100);
-		carPrefab = barrierCarPrefabs[n%barrierCarPrefabs.Count].gameObject;
-		return carPrefab;
+		return barrierCarPrefabs[n%barrierCarPrefabs.Count].gameObject;
 	}
 }

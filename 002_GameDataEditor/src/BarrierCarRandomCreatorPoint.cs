@@ -22,11 +22,7 @@ public class BarrierCarRandomCreatorPoint : MonoBehaviour {
 	
 	public GameObject InstantiateBarrierCar(Transform targetTransform,GameObject targetPrefab)
 	{
-		GameObject go=null;
-		if(go == null)
-		{
-			go = Instantiate(targetPrefab as Object) as GameObject;
-		}
+		GameObject go = Instantiate(targetPrefab);
 		// Parented under the loader, so the car survives when this point is destroyed in Start.
 		go.transform.parent = BarrierCarLoader.Loader.transform;
 		go.transform.rotation = targetTransform.rotation;

@@ -25,7 +25,7 @@ public class Cover : MonoBehaviour {
         }
 
         // Fetching the singleton here makes sure it exists before leaving the cover screen.
-        var temp = Main.Sington();
+        Main.Sington();
     }
 
 

@@ -233,7 +233,7 @@ public class DancePeople : MonoBehaviour
         }
         else
         {
-            transform.DORotate(walkPoints[walkPoints.Length - 1].rotation.eulerAngles, tweenTime); ;
+            transform.DORotate(walkPoints[walkPoints.Length - 1].rotation.eulerAngles, tweenTime);
             PlayIdle(tweenTime);
         }
 
@@ -286,9 +286,7 @@ public class DancePeople : MonoBehaviour
 
     public Vector3 GetGroundPosition(Vector3 sourcePosition)
     {
-        Vector3 result;
-        result = SetGroundPosition.GetGroundPosition(sourcePosition, groundDetectOffset, groundLayer);
-        return result;
+        return SetGroundPosition.GetGroundPosition(sourcePosition, groundDetectOffset, groundLayer);
     }
 
     /// <summary>

@@ -31,12 +31,10 @@ public class GoodTriger : MonoBehaviour
             // The object's name must match a prefab under Resources, e.g. a good named "Cow" loads
             // "AnimalRagdoll/CowRagDoll".
             totleGoods--;
-            Transform t =other.transform;
-            var name = other.transform.gameObject.name;
-            other.transform.gameObject.SetActive(false);
-            GameObject g = (GameObject)GameObject.Instantiate(Resources.Load("AnimalRagdoll/" + name + "RagDoll"));
-            g.transform.position = t.position;
-            g.transform.rotation = t.rotation;
+            other.gameObject.SetActive(false);
+            GameObject g = (GameObject)GameObject.Instantiate(Resources.Load("AnimalRagdoll/" + other.gameObject.name + "RagDoll"));
+            g.transform.position = other.transform.position;
+            g.transform.rotation = other.transform.rotation;
             NotificationCenter.DefaultCenter.PostNotification(this, "GoodChange");
         }
 

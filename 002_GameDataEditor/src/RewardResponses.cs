@@ -25,7 +25,7 @@ public class RewardResponses : MonoBehaviour {
 	{
 		// The credit is read from the DesiredMoney text; non-numeric text throws before money
 		// changes.
-		int coin = int.Parse(DesiredMoney.text.ToString());
+		int coin = int.Parse(DesiredMoney.text);
 	    Main.Sington().GetUserData().money +=coin;
 
 		if(FlyText != null)
@@ -68,7 +68,7 @@ public class RewardResponses : MonoBehaviour {
 	{
 		float timer = 0;
 		// Counts up from the number already shown; only the difference to minus from is used.
-		int target = int.Parse(numberText.text.ToString());
+		int target = int.Parse(numberText.text);
 		
 		
 		while(timer <= time)

@@ -209,7 +209,7 @@ public class RoadMapCreator : MonoBehaviour
         nowVec += lastOutVec;
 
         GameObject beginMap = (GameObject)GameObject.Instantiate(maps[i], new Vector3(nowVec.x * 130, 0, nowVec.y * 130), Quaternion.Euler(0, 0, 0));
-        Map mapItem = (beginMap.GetComponent<Map>());
+        Map mapItem = beginMap.GetComponent<Map>();
         // Replaces the instance name with the prefab name so CreatLevel can match it against
         // maps[j].name.
         mapItem.gameObject.name = maps[i].name;
