@@ -1,5 +1,5 @@
 using BayatGames.SaveGameFree;
-using MasterAudiocs;
+using DarkTonic.MasterAudio;
 using System.Timers;
 using UnityEngine;
 using UnityEngine.SceneManagement;

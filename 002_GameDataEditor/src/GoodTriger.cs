@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using BayatGames.SaveGameFree;
-using MasterAudiocs;
+using DarkTonic.MasterAudio;
 using UnityEngine;
 
 public class GoodTriger : MonoBehaviour

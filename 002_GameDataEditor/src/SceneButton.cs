@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using MasterAudiocs;
+using DarkTonic.MasterAudio;
 using SSTools;
 using ZallalinSDKConfig;
 using ZallalinCode;

@@ -13,6 +13,5 @@ namespace Ashkatchap.Serializer.Json { }
 namespace CartoonFX { }
 namespace BayatGames.SaveGameFree { }
 namespace NativeNotifications { }
-namespace MasterAudiocs { }
 namespace WelbeVel.AdManager { }
 namespace ZallalinSDKConfig { }
